@@ -38,6 +38,18 @@ namespace Infragistics.Windows.DataPresenter
             grid.ApplySortedFields();
         }
 
+        /// <summary>
+        /// The record of the selected row. Two-way by default; setting it selects that record's row,
+        /// and null clears the selection.
+        /// </summary>
+        public static readonly DependencyProperty ActiveDataItemProperty = DependencyProperty.Register("ActiveDataItem", typeof(object), typeof(XamDataGrid), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+
+        public object ActiveDataItem
+        {
+            get { return GetValue(ActiveDataItemProperty); }
+            set { SetValue(ActiveDataItemProperty, value); }
+        }
+
         public bool BindToSampleData { get; set; }
 
         public GroupByAreaLocation GroupByAreaLocation { get; set; }
@@ -50,6 +62,7 @@ namespace Infragistics.Windows.DataPresenter
         {
             // Records are only shown, never added from the grid.
             this.CanUserAddRows = false;
+            this.SetBinding(SelectedItemProperty, new Binding("ActiveDataItem") { Source = this, Mode = BindingMode.TwoWay });
         }
 
         /// <summary>
